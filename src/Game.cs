@@ -23,13 +23,11 @@ namespace TicTacToe
             {
                 Console.WriteLine("Player {0} choose a square:", playerTurn);
                 choice = Console.ReadLine();
-                int validate;
 
                 // Anything that is not an integer falls through without a message, and the same
                 // player is prompted again.
-                if(int.TryParse(choice, out validate))
+                if(int.TryParse(choice, out num))
                 {
-                    num = int.Parse(choice);
                     // Numbers outside 1 to 9 are also ignored silently, and the turn does not
                     // change.
                     if (num >= 1)
@@ -37,7 +35,7 @@ namespace TicTacToe
                         if (num <= 9)
                         {
                             //We subtract 1 becasue 0-index
-                            num = int.Parse(choice)-1;
+                            num = num-1;
                             //Is the choosen square taken?
                             if (board[num].taken)
                             {
